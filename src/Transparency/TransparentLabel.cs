@@ -1,0 +1,73 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RainbowLibraryCE.UI.Transparency
+{
+  public class TransparentLabel : TransparentControlBase
+  {
+    StringFormat format;
+    Bitmap off_screen;
+    ContentAlignment alignment = ContentAlignment.TopLeft;
+
+    public TransparentLabel()
+    {
+      format = new StringFormat();
+      // The default size is 100x21 pixels.
+      this.Size = new Size(100, 21);
+    }
+
+    public ContentAlignment TextAlign
+    {
+      get { return alignment; }
+
+      set
+      {
+        alignment = value;
+        // Any alignment not listed here keeps the previous StringFormat settings.
+        switch (alignment)
+        {
+          case ContentAlignment.TopCenter:
+            format.Alignment = StringAlignment.Center;
+            format.LineAlignment = StringAlignment.Center;
+            break;
+          case ContentAlignment.TopLeft:
+            format.Alignment = StringAlignment.Near;
+            format.LineAlignment = StringAlignment.Near;
+            break;
+          case ContentAlignment.TopRight:
+            format.Alignment = StringAlignment.Far;
+            format.LineAlignment = StringAlignment.Far;
+            break;
+        }
+      }
+    }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      // Text is drawn only after the parent has supplied a background image.
+      if (!HasBackground)
+      {
+        if (off_screen == null)
+          off_screen = new Bitmap(ClientSize.Width, ClientSize.Height);
+
+        using (Graphics g = Graphics.FromImage(off_screen))
+        {
+          using (SolidBrush bg = new SolidBrush(this.Parent.BackColor))
+          {
+            g.Clear(this.BackColor);
+            g.FillRectangle(bg, this.ClientRectangle);
+          }
+        }
+      }
+      else
+      {
+        using (SolidBrush brush = new SolidBrush(this.ForeColor))
+        {
+          // The text is laid out over the whole control, starting at its origin.
+          Rectangle r = new Rectangle(0, 0, Width, Height);
+          e.Graphics.DrawString(Text, Font, brush, r, format);
+        }
+      }
+    }
+  }
+}
