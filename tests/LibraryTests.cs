@@ -70,6 +70,38 @@ namespace Tests
       }
     }
 
+    [Fact]
+    public void TransparentLabelShowsTextOnPlainParent()
+    {
+      using (Panel objPanel = new Panel())
+      {
+        objPanel.BackColor = Color.White;
+        TransparentLabel objLabel = new TransparentLabel();
+        objLabel.Text = "Hello";
+        objLabel.Font = new Font(objLabel.Font, FontStyle.Bold);
+        objPanel.Controls.Add(objLabel);
+        Bitmap objShot = Draw(objLabel);
+        Assert.Equal(Color.White.ToArgb(), objShot.GetPixel(objLabel.Width - 1, objLabel.Height - 1).ToArgb());
+        Assert.NotEqual(0, TextPixels(objLabel, objShot, objLabel.ClientRectangle));
+      }
+    }
+
+    [Fact]
+    public void TransparentLabelKeepsTopRightTextAtTop()
+    {
+      using (ExampleForm objForm = new ExampleForm("en"))
+      {
+        TransparentLabel objLabel = objForm.Label;
+        objLabel.TextAlign = ContentAlignment.TopRight;
+        objLabel.Text = "Hi";
+        Bitmap objShot = Draw(objLabel);
+        int iText = TextPixels(objLabel, objShot, objLabel.ClientRectangle);
+        Assert.NotEqual(0, iText);
+        Rectangle objUpperRight = new Rectangle(objLabel.Width / 2, 0, objLabel.Width / 2, objLabel.Height / 2);
+        Assert.Equal(iText, TextPixels(objLabel, objShot, objUpperRight));
+      }
+    }
+
     private static Bitmap Draw(Control objControl)
     {
       Bitmap objShot = new Bitmap(objControl.Width, objControl.Height);

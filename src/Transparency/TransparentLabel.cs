@@ -28,7 +28,7 @@ namespace RainbowLibraryCE.UI.Transparency
         {
           case ContentAlignment.TopCenter:
             format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
+            format.LineAlignment = StringAlignment.Near;
             break;
           case ContentAlignment.TopLeft:
             format.Alignment = StringAlignment.Near;
@@ -36,7 +36,7 @@ namespace RainbowLibraryCE.UI.Transparency
             break;
           case ContentAlignment.TopRight:
             format.Alignment = StringAlignment.Far;
-            format.LineAlignment = StringAlignment.Far;
+            format.LineAlignment = StringAlignment.Near;
             break;
         }
       }
@@ -44,7 +44,7 @@ namespace RainbowLibraryCE.UI.Transparency
 
     protected override void OnPaint(PaintEventArgs e)
     {
-      // Text is drawn only after the parent has supplied a background image.
+      // Without a background image from the parent, the parent's back colour is drawn behind the text.
       if (!HasBackground)
       {
         if (off_screen == null)
@@ -58,15 +58,13 @@ namespace RainbowLibraryCE.UI.Transparency
             g.FillRectangle(bg, this.ClientRectangle);
           }
         }
+        e.Graphics.DrawImage(off_screen, 0, 0);
       }
-      else
+      using (SolidBrush brush = new SolidBrush(this.ForeColor))
       {
-        using (SolidBrush brush = new SolidBrush(this.ForeColor))
-        {
-          // The text is laid out over the whole control, starting at its origin.
-          Rectangle r = new Rectangle(0, 0, Width, Height);
-          e.Graphics.DrawString(Text, Font, brush, r, format);
-        }
+        // The text is laid out over the whole control, starting at its origin.
+        Rectangle r = new Rectangle(0, 0, Width, Height);
+        e.Graphics.DrawString(Text, Font, brush, r, format);
       }
     }
   }
