@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Example;
 using RainbowLibraryCE.UI;
+using RainbowLibraryCE.UI.Globalization;
 using RainbowLibraryCE.UI.Transparency;
 using Xunit;
 
@@ -39,6 +40,8 @@ namespace Tests
         objForm.Texts.Language = "fr";
         Assert.Equal("Hello, world", objForm.Texts.GetText("Greeting"));
         Assert.Null(objForm.Texts.GetText("NoSuchText"));
+        CMultilanguageManager objNew = new CMultilanguageManager("Example.Texts", objForm);
+        Assert.Equal(CultureInfo.CurrentUICulture.Name, objNew.Language);
       }
     }
 

@@ -59,7 +59,8 @@ namespace RainbowLibraryCE.UI.Globalization
       }
       get
       {
-        return _objCulture.Name;
+        // Before a language is set, texts come in the current UI culture.
+        return (_objCulture ?? CultureInfo.CurrentUICulture).Name;
       }
     }
     #endregion
