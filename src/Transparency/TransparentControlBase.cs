@@ -24,7 +24,7 @@ namespace RainbowLibraryCE.UI.Transparency
         // This copies the part of the parent image under this control's bounds, so the image is
         // read in the parent's client pixels.
         e.Graphics.DrawImage(objIControlParent.BackgroundImage, 0, 0, this.Bounds,
-        System.Drawing.GraphicsUnit.Pixel);
+        GraphicsUnit.Pixel);
       }
     }
 
