@@ -63,8 +63,7 @@ namespace RainbowLibraryCE.UI.Transparency
       using (SolidBrush brush = new SolidBrush(this.ForeColor))
       {
         // The text is laid out over the whole control, starting at its origin.
-        Rectangle r = new Rectangle(0, 0, Width, Height);
-        e.Graphics.DrawString(Text, Font, brush, r, format);
+        e.Graphics.DrawString(Text, Font, brush, new Rectangle(0, 0, Width, Height), format);
       }
     }
   }
